@@ -1,0 +1,68 @@
+using System.Collections;using System;
+namespace Paladin.Util 
+{
+	using UnityEngine;
+	/// <summary>
+	/// Typed wrappers over Unity's Type-based lookups.
+	/// </summary>
+	public class GM
+	{
+        public GM()
+        {
+
+        }
+	    
+		public static T[] FindObjectsOfType<T> ()
+			// convert from Unity's FindObjectsOfType() function
+		{
+			// The detour through object lets the as-cast compile. It yields null when the returned
+			// array's runtime type is not T[].
+			T []	results = (object)UnityEngine.Object.FindObjectsOfType(typeof(T)) as T[];
+			return results;
+		}
+
+		public static T GetComponent<T>(Component caller) where T : Component
+		// convert from Unity's GetComponent() function
+		{
+			T	result = caller.GetComponent(typeof(T)) as T;
+			return result;
+		}
+		
+		public static T AddComponent<T>(GameObject parent) where T : Component
+			// convert from Unity's AddComponent() function
+		{
+			T	result = parent.AddComponent(typeof(T)) as T;
+			return result;
+		}
+		
+		public static T[] GetComponentsInChildren<T>(Component parent) where T:Component
+		// convert from Unity's GetComponentsInChildren() function
+		{
+			Component[]		components = parent.GetComponentsInChildren(typeof(T));
+			// Each element is as-cast to T. An element of another type would become null instead
+			// of throwing.
+			T[]				filter = Array.ConvertAll<Component, T>(components, cb<T>);
+			return filter;
+		}
+
+		public static T[] GetComponentsInChildren<T>(GameObject parent) where T:Component
+		// convert from Unity's GetComponentsInChildren() function
+		{
+			Component[]		components = parent.GetComponentsInChildren(typeof(T));
+			T[]				filter = Array.ConvertAll<Component, T>(components, cc<T>);
+			return filter;
+		}
+
+		static T cb<T>(Component component) where T:Component
+		// type conversion operator, needed by Array.ConvertAll()
+		{
+			return component as T;
+		}
+		
+		static T cc<T>(Component component) where T:Component
+		// type conversion operator, needed by Array.ConvertAll()
+		{
+			return component as T;
+		}
+	}
+}
