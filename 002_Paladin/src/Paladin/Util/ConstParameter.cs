@@ -161,7 +161,7 @@ namespace Paladin.Util
 
         public const string NUMBER_MATERIAL_XLARGE_SCREEN_XXLARGE_SIZE = @"Font/Material_Number_70";
         public const string NUMBER_MATERIAL_XLARGE_SCREEN_XLARGE_SIZE  = @"Font/Material_Number_70";
-        public const string NUMBER_MATERIAL_XLARGE_SCREEN_LARGE_SIZE   = @"Font/Material_Number_86";
+        public const string NUMBER_MATERIAL_XLARGE_SCREEN_LARGE_SIZE   = @"Font/Material_Number_60";
         public const string NUMBER_MATERIAL_XLARGE_SCREEN_MIDDLE_SIZE  = @"Font/Material_Number_60";
         public const string NUMBER_MATERIAL_XLARGE_SCREEN_SMALL_SIZE   = @"Font/Material_Number_35";
 

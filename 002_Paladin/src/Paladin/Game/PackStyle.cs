@@ -1,0 +1,7 @@
+namespace Paladin.Game
+{
+	public class PackStyle : TroopList
+	{
+		public PackStyle(int item_num) : base(item_num){}
+	}
+}
