@@ -46,7 +46,6 @@ public class ResourceLoadThread {
 		
 		Thread _thread = new Thread(new ThreadStart(GetResource));
 		_thread.Start();
-		while (!_thread.IsAlive) ;
 		Thread.Sleep(1);
 		_thread.Join();
 		
