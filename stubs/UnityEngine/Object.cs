@@ -88,8 +88,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 	}
 
 	public sealed class GameObject : Object
