@@ -48,7 +48,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.frameCount++;
-			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour behaviour in behaviours())
 				if (!behaviour.started) {
 					behaviour.started = true;
@@ -86,7 +85,6 @@ namespace UnityEngine
 			Application.platform = RuntimePlatform.LinuxEditor;
 			Screen.SetResolution(960, 640, true);
 			Time.frameCount = 0;
-			Time.time = 0f;
 			Input.anyKey = false;
 			Event.current = new Event();
 			GUI.skin = new GUISkin();

@@ -31,7 +31,6 @@ namespace UnityEngine
 	{
 		public static int frameCount { get; internal set; }
 		public static float deltaTime { get { return 0.02f; } }
-		public static float time { get; internal set; }
 	}
 
 	public sealed class Input
