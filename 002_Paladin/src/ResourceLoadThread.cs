@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using System.Threading;
 
 public class ResourceLoadThread {
 	
@@ -37,17 +36,14 @@ public class ResourceLoadThread {
 	}
 	
 	/// <summary>
-	/// This blocks the caller until the load thread ends. It returns the instance, which is null if
-	/// nothing was loaded before.
+	/// This loads on the caller's thread, as the engine runs Load and Instantiate on the main thread
+	/// alone. It returns the instance, which is null if nothing was loaded before.
 	/// </summary>
 	public GameObject run(string name) {
 		
 		SetResourceName (name);
 		
-		Thread _thread = new Thread(new ThreadStart(GetResource));
-		_thread.Start();
-		Thread.Sleep(1);
-		_thread.Join();
+		GetResource ();
 		
 		return getInstance ();
 	}

@@ -1,7 +1,10 @@
 // Stand-in for the Unity player loop, the host's part: Frame runs one frame (Time advances, Start once,
 // Update, coroutine steps, then OnGUI with a Repaint event); Click presses a GUILayout button in a frame;
-// Reset loads an empty level. It keeps what the stand-ins record: GUI draws and outside calls.
+// Reset loads an empty level. It keeps what the stand-ins record: GUI draws and outside calls. The thread
+// that runs Frame or Reset is the main thread, the one thread on which Load and Instantiate work.
+using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -38,6 +41,13 @@ namespace UnityEngine
 		public static readonly List<Draw> draws = new List<Draw>();
 		public static readonly List<Call> calls = new List<Call>();
 		internal static string clicked;
+		private static Thread mainThread;
+
+		internal static void CheckMainThread(string method)
+		{
+			if (mainThread != null && Thread.CurrentThread != mainThread)
+				throw new InvalidOperationException(method + " can only be called from the main thread.");
+		}
 
 		internal static void Record(string target, string method, object[] args)
 		{
@@ -47,6 +57,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			mainThread = Thread.CurrentThread;
 			Time.frameCount++;
 			foreach (MonoBehaviour behaviour in behaviours())
 				if (!behaviour.started) {
@@ -81,6 +92,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			mainThread = Thread.CurrentThread;
 			Application.LoadLevel("");
 			Application.platform = RuntimePlatform.LinuxEditor;
 			Screen.SetResolution(960, 640, true);

@@ -49,6 +49,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
+			Host.CheckMainThread("Instantiate");
 			if (!original)
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			return new GameObject(original.name + "(Clone)");

@@ -85,6 +85,7 @@ namespace UnityEngine
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			Host.CheckMainThread("Load");
 			string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 			if (!Directory.Exists(root))
 				return null;
