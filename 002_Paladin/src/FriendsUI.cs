@@ -71,7 +71,8 @@ public class FriendsUI : MonoBehaviour
 						PlayGameServices.loadProfileImageForUri( playerInfo.avatarUri );
 					// The coroutine is started by name, so renaming LoadPicture breaks this call
 					// at run time, not at compile time.
-					StartCoroutine( "LoadPicture", playerInfo.avatarUrl );
+					if( playerInfo.avatarUrl != null )
+						StartCoroutine( "LoadPicture", playerInfo.avatarUrl );
 				}
 			}
 		}

@@ -140,7 +140,7 @@ namespace Paladin.Util
 
 				// FileMode.Create truncates an existing file, so a partial older copy is replaced
 				// whole.
-				FileStream stream = new FileStream (AssetStoreBaseURL + assetname, FileMode.Create);
+				using FileStream stream = new FileStream (AssetStoreBaseURL + assetname, FileMode.Create);
 				stream.Write (database.bytes, 0, database.bytes.Length);
 				stream.Close (); 
 				// The flag is set and the config rewritten only after the file is closed, so an
@@ -215,7 +215,7 @@ namespace Paladin.Util
 				System.IO.Directory.CreateDirectory( path );
 			}
 			
-			FileStream fs = new FileStream( path+name, FileMode.Create );
+			using FileStream fs = new FileStream( path+name, FileMode.Create );
 			
 			byte[] swriteArray = Encoding.UTF8.GetBytes( data );
 			fs.Write( swriteArray, 0, swriteArray.Length );
@@ -233,7 +233,7 @@ namespace Paladin.Util
 			// Open the stream and read it back. 
 			try  
 			{ 
-				FileStream fs = new FileStream(path+name, FileMode.Open); 
+				using FileStream fs = new FileStream(path+name, FileMode.Open); 
 				byte[] b = new byte[fs.Length];
 
 				int length = (int)fs.Length; 
