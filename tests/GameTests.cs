@@ -148,7 +148,7 @@ public class GameTests : EngineTest
 	[Fact]
 	public void KeyEventKeepsAPressUntilUsedAndUpdated()
 	{
-		KeyEvent.kreReset();
+		KeyEvent.resetKey();
 		Input.anyKey = true;
 		KeyEvent.checkKey();
 		Input.anyKey = false;

@@ -126,13 +126,13 @@ public class AdjustGUIOnScreenScript : MonoBehaviour {
 					GetComponent<GUITexture>().pixelInset = new Rect(ScreenParameter.getCurrentOffsetX() + texCenterX * ScreenParameter.getCurrentScaleX() - aligmentPivot.x, ScreenParameter.getCurrentOffsetY() + texCenterY * ScreenParameter.getCurrentScaleY() - aligmentPivot.y, texWidth*ScreenParameter.getCurrentScaleX(), texHeight*ScreenParameter.getCurrentScaleY());
 					
 				} else if (useScreenPosition) {
-					Vector2 texturePos = CaleScreenPosition();
+					Vector2 texturePos = CalcScreenPosition();
 					GetComponent<GUITexture>().pixelInset = new Rect(texturePos.x, texturePos.y, texWidth*ScreenParameter.getCurrentScaleX(), texHeight*ScreenParameter.getCurrentScaleY());
 				} else if (useBaseScale) {
-					Vector2 texturePos = CaleBaseScalePosition(AdjustComponent.guiTexture);
+					Vector2 texturePos = CalcBaseScalePosition(AdjustComponent.guiTexture);
 					GetComponent<GUITexture>().pixelInset = new Rect(texturePos.x, texturePos.y, texWidth*ScreenParameter.getCurrentScaleX(), texHeight*ScreenParameter.getCurrentScaleY());
 				} else {
-					CaleCropModePosition();
+					CalcCropModePosition();
 				}
 				break;
 				
@@ -142,7 +142,7 @@ public class AdjustGUIOnScreenScript : MonoBehaviour {
 					// the screen instead of keeping the aspect ratio.
 					GetComponent<GUIText>().pixelOffset = new Vector2(texCenterX * ScreenParameter.getRealScaleX(), texCenterY * ScreenParameter.getRealScaleY());
 				} else if (useBaseScale) {
-					GetComponent<GUIText>().pixelOffset = CaleBaseScalePosition(AdjustComponent.guiText);
+					GetComponent<GUIText>().pixelOffset = CalcBaseScalePosition(AdjustComponent.guiText);
 				} else {
 					GetComponent<GUIText>().pixelOffset = new Vector2(ScreenParameter.getCurrentOffsetX() + texCenterX * ScreenParameter.getCurrentScaleX(), ScreenParameter.getCurrentOffsetY() + texCenterY * ScreenParameter.getCurrentScaleY());
 				}
@@ -162,7 +162,7 @@ public class AdjustGUIOnScreenScript : MonoBehaviour {
 	/// distance to that screen edge using the real scale, then recentre the texture by half the
 	/// difference between its real-scaled and current-scaled size.
 	/// </summary>
-	private Vector2 CaleScreenPosition()
+	private Vector2 CalcScreenPosition()
 	{
 		Vector2 ret = new Vector2();
 		
@@ -224,7 +224,7 @@ public class AdjustGUIOnScreenScript : MonoBehaviour {
 	/// Places the element without the letterbox offset. For a GUITexture the corner is returned,
 	/// for a GUIText the point itself. Only right alignment changes the result.
 	/// </summary>
-	private Vector2 CaleBaseScalePosition(AdjustComponent adjust)
+	private Vector2 CalcBaseScalePosition(AdjustComponent adjust)
 	{
 		Vector2 ret = new Vector2();
 		
@@ -279,7 +279,7 @@ public class AdjustGUIOnScreenScript : MonoBehaviour {
 	/// Crop modes size the texture to its scaled size and record in cropValue how many pixels
 	/// overhang the screen height. The overhang is negative when the texture is shorter.
 	/// </summary>
-	private void CaleCropModePosition() {
+	private void CalcCropModePosition() {
 		switch (cropMode) {
 			case CropMode.None:
 				GetComponent<GUITexture>().pixelInset = new Rect(ScreenParameter.getCurrentOffsetX() + texCenterX * ScreenParameter.getCurrentScaleX() - texWidth * ScreenParameter.getCurrentScaleX()/2, ScreenParameter.getCurrentOffsetY() + texCenterY * ScreenParameter.getCurrentScaleY() - texHeight *  ScreenParameter.getCurrentScaleY()/2, texWidth *ScreenParameter.getCurrentScaleX(), texHeight*ScreenParameter.getCurrentScaleY());

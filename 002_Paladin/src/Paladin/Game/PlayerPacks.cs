@@ -354,9 +354,9 @@ namespace Paladin.Game
 		
 		//因所有element的class必須宣告；在此佈署起始實作邏輯，可便於擴充及共用
 		public override ItemTroop generateObject(string[] data){
-			ItemTroop troop1 = new ItemTroop();
-			troop1.setdata(data);
-			return troop1;
+			ItemTroop troop = new ItemTroop();
+			troop.setdata(data);
+			return troop;
 		}
 
 		public override string getItemID(int index)

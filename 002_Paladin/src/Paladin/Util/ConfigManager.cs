@@ -131,8 +131,8 @@ namespace Paladin.Util
 					Debug.Log ("Save Data to = "+ AssetStoreBaseURL + assetname);
 				}
 
-				FileInfo t4 = new FileInfo(AssetStoreBaseURL + assetname);			
-				if (!t4.Exists) {
+				FileInfo assetFile = new FileInfo(AssetStoreBaseURL + assetname);			
+				if (!assetFile.Exists) {
 					if (!Directory.Exists (AssetStoreBaseURL)) {
 						Directory.CreateDirectory (AssetStoreBaseURL);
 					}
@@ -226,8 +226,8 @@ namespace Paladin.Util
 		public static string FilesStreamReadFile(string path, string name )
 		{
 			//文件不存在时
-			FileInfo t = new FileInfo(path+name);			
-			if(!t.Exists)
+			FileInfo file = new FileInfo(path+name);			
+			if(!file.Exists)
 				return null;
 
 			// Open the stream and read it back. 

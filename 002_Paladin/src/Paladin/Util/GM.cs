@@ -41,7 +41,7 @@ namespace Paladin.Util
 			Component[]		components = parent.GetComponentsInChildren(typeof(T));
 			// Each element is as-cast to T. An element of another type would become null instead
 			// of throwing.
-			T[]				filter = Array.ConvertAll<Component, T>(components, cb<T>);
+			T[]				filter = Array.ConvertAll<Component, T>(components, castChildOfComponent<T>);
 			return filter;
 		}
 
@@ -49,17 +49,17 @@ namespace Paladin.Util
 		// convert from Unity's GetComponentsInChildren() function
 		{
 			Component[]		components = parent.GetComponentsInChildren(typeof(T));
-			T[]				filter = Array.ConvertAll<Component, T>(components, cc<T>);
+			T[]				filter = Array.ConvertAll<Component, T>(components, castChildOfGameObject<T>);
 			return filter;
 		}
 
-		static T cb<T>(Component component) where T:Component
+		static T castChildOfComponent<T>(Component component) where T:Component
 		// type conversion operator, needed by Array.ConvertAll()
 		{
 			return component as T;
 		}
 		
-		static T cc<T>(Component component) where T:Component
+		static T castChildOfGameObject<T>(Component component) where T:Component
 		// type conversion operator, needed by Array.ConvertAll()
 		{
 			return component as T;

@@ -71,7 +71,7 @@ namespace Paladin.Util
         }
 
         /// <summary>
-        /// A press stays recorded across frames until Used() then updateKey(), or kreReset(). While
+        /// A press stays recorded across frames until Used() then updateKey(), or resetKey(). While
         /// a key is held, this clears the used mark each call, keeping the press alive.
         /// </summary>
         public static void checkKey()
@@ -111,7 +111,7 @@ namespace Paladin.Util
             return isKeyUsed;
         }
 
-        public static void kreReset()
+        public static void resetKey()
         {
             isKeyPressed = false;
             isKeyUsed = false;
