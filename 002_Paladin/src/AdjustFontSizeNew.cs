@@ -26,6 +26,6 @@ public class AdjustFontSizeNew : MonoBehaviour {
 	
 		GetComponent<GUIText>().material = (Material)Resources.Load(ConstParameter.ALL_CUSTOM_FONT[(int)fontKind][1, ScreenParameter.getCustomFontSize() + FontSize]);
 		
-		if (isUseColor==true) GetComponent<GUIText>().material.color = FontColor;
+		if (isUseColor) GetComponent<GUIText>().material.color = FontColor;
 	}
 }

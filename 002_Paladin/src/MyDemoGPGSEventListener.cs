@@ -24,8 +24,7 @@ public class MyDemoGPGSEventListener : GPGSEventListener
 	public override void profileImageLoadedAtPathEvent( string path )
 	{
 		if (path != null) {
-			if (path != null)
-				StartCoroutine("LoadPicture", path);
+			StartCoroutine("LoadPicture", path);
 		}
 	}
 

@@ -78,41 +78,41 @@ namespace Paladin.Game
 			if( m_Kind == QUEST_KIND.QUEST_DAILY)
 				m_QuestCount = 7;
 			else
-				m_QuestCount = (ushort)4;
+				m_QuestCount = 4;
 
 
 			{
 				// Sample data for seven quests. Weekly sets the count to 4, so only entries 0-3
 				// are read.
 				Hashtable htable = new Hashtable();
-				htable.Add("QuestCount",(ushort)m_QuestCount);
+				htable.Add("QuestCount",m_QuestCount);
 				
 				htable.Add("Symbol[0]",(byte)0);
-				htable.Add("ID[0]",(int)0);
+				htable.Add("ID[0]",0);
 				htable.Add("BtnState[0]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				htable.Add("Symbol[1]",(byte)1);
-				htable.Add("ID[1]",(int)1);
+				htable.Add("ID[1]",1);
 				htable.Add("BtnState[1]",QUEST_BUTTON_STATE.QUEST_BTN_ACCEPT);
 				
 				htable.Add("Symbol[2]",(byte)0);
-				htable.Add("ID[2]",(int)2);
+				htable.Add("ID[2]",2);
 				htable.Add("BtnState[2]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				htable.Add("Symbol[3]",(byte)0);
-				htable.Add("ID[3]",(int)3);
+				htable.Add("ID[3]",3);
 				htable.Add("BtnState[3]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				htable.Add("Symbol[4]",(byte)0);
-				htable.Add("ID[4]",(int)4);
+				htable.Add("ID[4]",4);
 				htable.Add("BtnState[4]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				htable.Add("Symbol[5]",(byte)0);
-				htable.Add("ID[5]",(int)5);
+				htable.Add("ID[5]",5);
 				htable.Add("BtnState[5]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				htable.Add("Symbol[6]",(byte)0);
-				htable.Add("ID[6]",(int)6);
+				htable.Add("ID[6]",6);
 				htable.Add("BtnState[6]",QUEST_BUTTON_STATE.QUEST_BTN_CANCEL);
 				
 				setData(htable);
@@ -311,16 +311,14 @@ namespace Paladin.Game
 		//此處為打造可擴充型邏輯，可直接供外部作不同型別的運用
 		public virtual T generateObject(string[] data)
 		{
-			T obj = default(T);
-
 			if(Debug.isDebugBuild)	{
 				Debug.Log("Base");
 			}
-			return obj;
+			return default(T);
 		}
 		
 
-		//用ID搜尋卡卡卡卡卡法
+		//用ID搜尋的方法
 		public Int32 findItem(string item_id){
 			if(Debug.isDebugBuild)	{
 				Debug.Log("findItem() ID="+item_id);
@@ -342,8 +340,7 @@ namespace Paladin.Game
 		//把取得Item ID的邏輯制範列化
 		public virtual string getItemID(Int32 index)
 		{
-			string id=string.Empty;
-			return id;
+			return string.Empty;
 		}
 		
 	}

@@ -15,24 +15,20 @@ namespace Paladin.Util
 		public static T[] FindObjectsOfType<T> ()
 			// convert from Unity's FindObjectsOfType() function
 		{
-			// The detour through object lets the as-cast compile. It yields null when the returned
-			// array's runtime type is not T[].
-			T []	results = (object)UnityEngine.Object.FindObjectsOfType(typeof(T)) as T[];
-			return results;
+			// The as-cast yields null when the returned array's runtime type is not T[].
+			return UnityEngine.Object.FindObjectsOfType(typeof(T)) as T[];
 		}
 
 		public static T GetComponent<T>(Component caller) where T : Component
 		// convert from Unity's GetComponent() function
 		{
-			T	result = caller.GetComponent(typeof(T)) as T;
-			return result;
+			return caller.GetComponent(typeof(T)) as T;
 		}
 		
 		public static T AddComponent<T>(GameObject parent) where T : Component
 			// convert from Unity's AddComponent() function
 		{
-			T	result = parent.AddComponent(typeof(T)) as T;
-			return result;
+			return parent.AddComponent(typeof(T)) as T;
 		}
 		
 		public static T[] GetComponentsInChildren<T>(Component parent) where T:Component
@@ -41,16 +37,14 @@ namespace Paladin.Util
 			Component[]		components = parent.GetComponentsInChildren(typeof(T));
 			// Each element is as-cast to T. An element of another type would become null instead
 			// of throwing.
-			T[]				filter = Array.ConvertAll<Component, T>(components, castChildOfComponent<T>);
-			return filter;
+			return Array.ConvertAll<Component, T>(components, castChildOfComponent<T>);
 		}
 
 		public static T[] GetComponentsInChildren<T>(GameObject parent) where T:Component
 		// convert from Unity's GetComponentsInChildren() function
 		{
 			Component[]		components = parent.GetComponentsInChildren(typeof(T));
-			T[]				filter = Array.ConvertAll<Component, T>(components, castChildOfGameObject<T>);
-			return filter;
+			return Array.ConvertAll<Component, T>(components, castChildOfGameObject<T>);
 		}
 
 		static T castChildOfComponent<T>(Component component) where T:Component
