@@ -20,15 +20,15 @@ namespace Paladin.Game
 		/// less means no limit.
 		/// </summary>
 		public PlayerPacks(int[] item_num){
-			_equipments = new PackEquipment(item_num[0]);
-			_skills = new PackSkill(item_num[1]);
-			_styles = new PackStyle(item_num[2]);
+			_equipments = new PackEquipment(item_num[PACK_EQUIPMENT]);
+			_skills = new PackSkill(item_num[PACK_SKILLS]);
+			_styles = new PackStyle(item_num[PACK_STYLES]);
 		}
 		
 		public bool setdata(string[][][] data){
 			// The packs fill in order and && short-circuits, so if equipment overflows, skills and
 			// styles are not touched at all.
-			if (_equipments.addItem(data[0], false) && _skills.addItem(data[1], false) && _styles.addItem(data[2], false))
+			if (_equipments.addItem(data[PACK_EQUIPMENT], false) && _skills.addItem(data[PACK_SKILLS], false) && _styles.addItem(data[PACK_STYLES], false))
 				return true;
 			return false;
 		}
