@@ -222,7 +222,7 @@ namespace Paladin.Util
         /// <summary>
         /// Same 2x12 layout and column order as CUSTOM_FONT, using the number fonts.
         /// </summary>
-        public static string[,] CUSTOM_FONT2 = {
+        public static string[,] CUSTOM_NUMBER_FONT = {
             {NUMBER_FONT_LARGE_SCREEN_XXLARGE_SIZE,
             NUMBER_FONT_LARGE_SCREEN_XLARGE_SIZE,
             NUMBER_FONT_LARGE_SCREEN_LARGE_SIZE,
@@ -256,7 +256,7 @@ namespace Paladin.Util
         /// it would capture nulls.
         /// </summary>
         public static string [][,]  ALL_CUSTOM_FONT = {     CUSTOM_FONT,
-                                                            CUSTOM_FONT2 };
+                                                            CUSTOM_NUMBER_FONT };
 
         /// <summary>
         /// NONE is 0, the default of an int field, so an unset handler reads as none.
